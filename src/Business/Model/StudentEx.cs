@@ -29,7 +29,7 @@ namespace Imagine.Business.Model
             [DeprecatedSharedCode("New NotSpecified value for Gender enum added. Treat NotSpecified value as nullable.", "5/12/2014", "13.3.26.2")]
             set
             {
-                _gender = value == null || value == Data.Runtime.Gender.NotSpecified ? (Data.Runtime.Gender?)null : value;
+                _gender = value == null || value == Data.Runtime.Gender.NotSpecified ? null : value;
             }
         }
 
